@@ -58,7 +58,7 @@ public class gameController : MonoBehaviour
     public void playSelection()
     {
         // Scene names must match entries in Build Settings, or the load fails.
-        SceneManager.LoadScene("characterSelect");
+        SceneManager.LoadScene("characterSelection");
         AudioListener.pause = false;
     }
 
