@@ -205,7 +205,9 @@ public class levelJobs : fresh
 		Assert.Equal(2, PlayerPrefs.GetInt("player1"));
 		Assert.Null(GameObject.Find("rider(Clone)"));
 		frames(2);
-		Object.Destroy(GameObject.Find("rider(Clone)"));
+		GameObject spawned = GameObject.Find("rider(Clone)");
+		Assert.True(spawned);
+		Object.Destroy(spawned);
 		Assert.Null(GameObject.Find("rider(Clone)"));
 	}
 }
