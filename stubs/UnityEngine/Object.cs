@@ -78,7 +78,6 @@ namespace UnityEngine
 		internal T add<T>(T c) where T : Component
 		{
 			c.gameObject = this;
-			c.destroyed = false;
 			components.Add(c);
 			return c;
 		}
