@@ -41,9 +41,9 @@ public class adManager:MonoBehaviour,IRewardedVideoAdListener{
 	public void ShowRewarded(){
 		if(Appodeal.isLoaded(Appodeal.REWARDED_VIDEO)){
 			Appodeal.show(Appodeal.REWARDED_VIDEO);
-			// 0 makes a finished video count toward Videowatch instead of a character unlock.
+			// 0 makes a finished video revive the rider and count toward Videowatch instead of a
+			// character unlock.
 			checkPlayer = 0;
-			PlayerPrefs.SetInt ("newFlag", 4);
 			GameObject.Find ("Death collider").GetComponent<deathCollider> ().stop1 = true;
 		}else{
 			// The coroutine activates the popup at once, so the text set next is visible for its
@@ -99,6 +99,7 @@ public class adManager:MonoBehaviour,IRewardedVideoAdListener{
 			managerScript.Instance.player_5++;
 		}else if(checkPlayer==0){
 			managerScript.Instance.Videowatch++;
+			PlayerPrefs.SetInt ("newFlag", 4);
 		}
 	}
 	public void showRewardforPlayer2(){

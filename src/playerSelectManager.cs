@@ -63,32 +63,32 @@ public class playerSelectManager : MonoBehaviour {
 		condition = false;
     }
 
-	/// <summary>
-	/// Unlike playerButton1, these do not clear condition, so while it is true the next Update
-	/// resets the choice to 0.
-	/// </summary>
 	public void playerButton2()
     {
 		playerNumber = 2;
 		PlayerPrefs.SetInt ("play1", playerNumber);
+		condition = false;
 	}
 
 	public void playerButton3()
     {
 		playerNumber = 3;
 		PlayerPrefs.SetInt("play1", playerNumber);
+		condition = false;
 	}
 
 	public void playerButton4()
     {
 		playerNumber = 4;
 		PlayerPrefs.SetInt("play1", playerNumber);
+		condition = false;
 	}
 
 	public void playerButton5()
     {
 		playerNumber = 5;
 		PlayerPrefs.SetInt ("play1", playerNumber);
+		condition = false;
     }
 
 	/// <summary>

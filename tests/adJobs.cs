@@ -49,7 +49,14 @@ public class adJobs : fresh
 		get<spawnPlayer>().startPos = new Vector3(0, 0, 50);
 		hit(crashed);
 		frames(15);
+		AndroidAppodealClient.closeEarly = true;
 		get<adManager>().ShowRewarded();
+		frames(3);
+		Assert.True(crashed);
+		Assert.Equal(0, PlayerPrefs.GetInt("videoWatch"));
+		AndroidAppodealClient.closeEarly = false;
+		get<adManager>().ShowRewarded();
+		frames(1);
 		Assert.Equal(4, PlayerPrefs.GetInt("newFlag"));
 		frames(60);
 		Assert.False(crashed);

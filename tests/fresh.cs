@@ -22,6 +22,7 @@ public abstract class fresh
 	{
 		Host.Reset();
 		AndroidAppodealClient.noConnection = false;
+		AndroidAppodealClient.closeEarly = false;
 		AndroidAppodealClient.screen.Clear();
 	}
 

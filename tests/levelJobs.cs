@@ -171,6 +171,10 @@ public class levelJobs : fresh
 		get<playerSelectManager>().restartSetPlayer();
 		frames(1);
 		Assert.Equal(4, PlayerPrefs.GetInt("play1"));
+		spawn.okay();
+		get<playerSelectManager>().playerButton2();
+		frames(1);
+		Assert.Equal(2, PlayerPrefs.GetInt("play1"));
 	}
 
 	[Fact]

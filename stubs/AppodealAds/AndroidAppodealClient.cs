@@ -12,6 +12,8 @@ namespace AppodealAds.Unity.Android
     {
         // Set by a test or the host: while on, initialize loads nothing.
         public static bool noConnection;
+        // Set by a test or the host: while on, the player closes each video before its end.
+        public static bool closeEarly;
         // What was put on screen, a line each, for the host and tests to read.
         public static List<string> screen = new List<string>();
 
@@ -72,8 +74,9 @@ namespace AppodealAds.Unity.Android
             if (Time.frameCount == shownAt)
                 return;
             Application.onBeforeRender -= finished;
-            rewarded.onRewardedVideoFinished(1, "reward");
-            rewarded.onRewardedVideoClosed(true);
+            if (!closeEarly)
+                rewarded.onRewardedVideoFinished(1, "reward");
+            rewarded.onRewardedVideoClosed(!closeEarly);
         }
 
         public void hide(int adTypes)
