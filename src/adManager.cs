@@ -18,7 +18,7 @@ public class adManager:MonoBehaviour,IRewardedVideoAdListener{
 		string appKey = "YOUR_APPODEAL_APP_KEY";
 		Appodeal.disableLocationPermissionCheck ();
 		Appodeal.setTesting(false);
-		Appodeal.initialize(appKey,135);
+		Appodeal.initialize(appKey,Appodeal.INTERSTITIAL | Appodeal.BANNER | Appodeal.REWARDED_VIDEO);
 		// Registers this object so the onRewardedVideo methods below receive the SDK's events.
 		Appodeal.setRewardedVideoCallbacks(this);
 	}

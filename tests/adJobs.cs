@@ -13,8 +13,7 @@ public class adJobs : fresh
 	{
 		ads();
 		Assert.Contains("loaded", output(() => frames(1)));
-		Assert.Equal(135, Appodeal.INTERSTITIAL | Appodeal.BANNER | Appodeal.REWARDED_VIDEO);
-		Assert.True(Appodeal.isLoaded(135));
+		Assert.True(Appodeal.isLoaded(Appodeal.INTERSTITIAL | Appodeal.BANNER | Appodeal.REWARDED_VIDEO));
 	}
 
 	[Fact]
