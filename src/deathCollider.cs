@@ -61,24 +61,24 @@ public class deathCollider : MonoBehaviour
 	/// One tick per second. WaitForSeconds follows Time.timeScale, so the countdown only advances
 	/// while time runs.
 	/// </summary>
-	IEnumerator myMethod()
+	IEnumerator countdown()
 	{
 		if (stop1 == false)
 		{
 			text.text = myTimer.ToString();
 			yield return new WaitForSeconds(1);
 			myTimer = myTimer - 1;
-			StartCoroutine(callMethod());
+			StartCoroutine(nextSecond());
 		}
 	}
 
-	IEnumerator callMethod()
+	IEnumerator nextSecond()
 	{
 		if (stop1 == false)
 		{
 			// A zero wait still yields before the next tick starts.
 			yield return new WaitForSeconds(0f);
-			StartCoroutine(myMethod());
+			StartCoroutine(countdown());
 		}
 	}
 
@@ -105,7 +105,7 @@ public class deathCollider : MonoBehaviour
 				cfk.SetActive(false);
 				GameObject.Find("rigid_bike(Clone)").GetComponent<Rigidbody>().isKinematic = true;
 				GameObject.Find("collider").SetActive(false);
-				StartCoroutine(myMethod());
+				StartCoroutine(countdown());
 				PlayerPrefs.SetInt("newFlag", 1);
 			}
 			else if(flag == 3)
