@@ -3,7 +3,7 @@ using AppodealAds.Unity.Api;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 6: the ads, the rewarded videos and the first-run seeding.
+// The ads, the rewarded videos and the first-run seeding.
 public class adJobs : fresh
 {
 	static System.Collections.Generic.List<string> screen { get { return AndroidAppodealClient.screen; } }

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 7 to 12: crashes, checkpoints, level clear and unlocks, and the rider's way into a level.
+// Crashes, checkpoints, level clear and unlocks, and the rider's way into a level.
 public class levelJobs : fresh
 {
 	[Fact]

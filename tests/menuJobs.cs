@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Jobs 13 to 20: menus, navigation, links and the small scripts on the bike and camera.
+// Menus, navigation, links and the small scripts on the bike and camera.
 public class menuJobs : fresh
 {
 	gameController game;
